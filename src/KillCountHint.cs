@@ -11,7 +11,7 @@ public class KillCountHint : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Reads the well's quota (5 or 10) every frame.
+		// Reads the well's quota (5, 10 or 15) every frame.
 		KC = GameObject.FindGameObjectWithTag("Soulwell").GetComponent<Soulwell>().Soulthirst;			
 		// Renderers are only switched on here, never off again.
 		if (KC > 5 && ten)

@@ -8,8 +8,8 @@ public class Soulwell : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		player = GameObject.FindGameObjectWithTag("Player");
-		// The integer Range gives 1 or 2, so the quota is 5 or 10.
-		Soulthirst = Mathf.Abs(Random.Range(1,3)) * 5;
+		// The integer Range gives 1, 2 or 3, so the quota is 5, 10 or 15.
+		Soulthirst = Mathf.Abs(Random.Range(1,4)) * 5;
 	}
 	
 	// Update is called once per frame

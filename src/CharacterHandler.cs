@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CharacterHandler : MonoBehaviour {
+	public int SoulsStored;
+}
