@@ -27,7 +27,7 @@ public class Pillar : MonoBehaviour {
 			gathered = true;
 			gameObject.GetComponent<BoxCollider>().enabled = false;
 		}
-		else {
+		else if (!IsInvoking("DestroyObj")) {
 			// A wrong item is removed half a second later.
 			Invoke("DestroyObj",.5f);
 		}

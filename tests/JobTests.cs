@@ -89,6 +89,10 @@ public class JobTests {
 		Frames(1);
 		Assert.True(wrong == null);
 		Assert.False(other.gathered);
+		wrong = new GameObject(other.itemNeeded);
+		wrong.transform.parent = other.transform;
+		Frames(2);
+		Assert.True(wrong != null && other.gathered);
 	}
 
 	[Fact]

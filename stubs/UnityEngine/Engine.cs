@@ -77,6 +77,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component {
 		internal bool started;
 		public void Invoke (string method, float time) => Application.invokes.Add((this, Time.time + time, method));
+		public bool IsInvoking (string method) => Application.invokes.Any(i => i.b == this && i.method == method);
 		internal void Call (string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(this, null);
 	}
 
@@ -144,7 +145,7 @@ namespace UnityEngine {
 		public static bool GetButtonDown (string button) => button == pressed;
 	}
 
-	// The player's part: build scenes, loaded at the start of the next frame, and the frame loop.
+	// A scene loads at the start of the next frame.
 	public static class Application {
 		public static Action[] scenes;
 		public static bool quit;
