@@ -81,18 +81,18 @@ public class JobTests {
 		var pillar = Find<Pillar>("PillarMount1");
 		new GameObject(pillar.itemNeeded).transform.parent = pillar.transform;
 		var other = Find<Pillar>("PillarMount2");
-		var wrong = new GameObject(other.itemNames.First(n => n != other.itemNeeded));
-		wrong.transform.parent = other.transform;
+		var item = new GameObject(other.itemNames.First(n => n != other.itemNeeded));
+		item.transform.parent = other.transform;
 		Frames(2);
 		Assert.Equal((true, false), (pillar.gathered, pillar.GetComponent<BoxCollider>().enabled));
-		Assert.False(wrong == null);
+		Assert.False(item == null);
 		Frames(1);
-		Assert.True(wrong == null);
+		Assert.True(item == null);
 		Assert.False(other.gathered);
-		wrong = new GameObject(other.itemNeeded);
-		wrong.transform.parent = other.transform;
+		item = new GameObject(other.itemNeeded);
+		item.transform.parent = other.transform;
 		Frames(2);
-		Assert.True(wrong != null && other.gathered);
+		Assert.True(item != null && other.gathered);
 	}
 
 	[Fact]
